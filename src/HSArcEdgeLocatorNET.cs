@@ -1,0 +1,163 @@
+using System;
+using System.Runtime.InteropServices;
+using HexSightNet;
+
+namespace HexSightNet
+{
+    public unsafe partial class HSArcEdgeLocatorNET : System.IDisposable
+    {
+        /// <summary>
+        /// Runs the cleanup with the managed flag set, then drops the finalizer so cleanup runs
+        /// once.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// ReaderWriterLock counts recursive acquisitions, so each loop keeps releasing until this
+        /// thread holds none of that kind.
+        /// </summary>
+        protected void ReleaseLock()
+        {
+            // Release throws when the thread holds no lock, so the held check comes first.
+            if (HSLockNET.mReaderWriterLock.IsReaderLockHeld)
+            {
+                do {
+                    HSLockNET.mReaderWriterLock.ReleaseReaderLock();
+                } while (HSLockNET.mReaderWriterLock.IsReaderLockHeld);
+            }
+
+            if (HSLockNET.mReaderWriterLock.IsWriterLockHeld)
+            {
+                do {
+                    HSLockNET.mReaderWriterLock.ReleaseWriterLock();
+                } while (HSLockNET.mReaderWriterLock.IsWriterLockHeld);
+            }
+        }
+
+        /// <summary>
+        /// Releases a single reader level; a recursive holder keeps the lock.
+        /// </summary>
+        protected void ReleaseReaderLock()
+        {
+            if (HSLockNET.mReaderWriterLock.IsReaderLockHeld)
+            {
+                HSLockNET.mReaderWriterLock.ReleaseReaderLock();
+            }
+        }
+
+        /// <summary>
+        /// Releases a single writer level and is a no-op without a writer lock.
+        /// </summary>
+        protected void ReleaseWriterLock()
+        {
+            if (HSLockNET.mReaderWriterLock.IsWriterLockHeld)
+            {
+                HSLockNET.mReaderWriterLock.ReleaseWriterLock();
+            }
+        }
+
+        private bool mAttached;
+        private bool mDisposed;
+        public HSArcEdgeLocator* mImplementation;
+
+        /// <summary>
+        /// FromBaseClass is not read; the wrapper always starts attached to the given native
+        /// object.
+        /// </summary>
+        public HSArcEdgeLocatorNET([MarshalAs(UnmanagedType.U1)]bool FromBaseClass, HSArcEdgeLocator* Object)
+        {
+            mAttached = true;
+            mDisposed = false;
+            mImplementation = Object;
+        }
+
+        /// <summary>
+        /// Suppresses finalization, then runs cleanup with the managed flag cleared.
+        /// </summary>
+        public void delete()
+        {
+            System.GC.SuppressFinalize(this);
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// Values must match the native enumeration; hsAllConstraints (3) is hsPosition (1)
+        /// combined with hsMagnitude (2).
+        /// </summary>
+        public enum hsConstraint
+        {
+            hsAllConstraints = 3,
+            hsMagnitude = 2,
+            hsPosition = 1,
+            hsNone = 0
+        }
+
+        public enum hsCoordinateSystem
+        {
+            hsTool = 3,
+            hsObject = 2,
+            hsWorld = 1,
+            hsImage = 0
+        }
+
+        public enum hsMagnitudeConstraintIndex
+        {
+            hsTop = 2,
+            hsBase = 1
+        }
+
+        public enum hsPolarityMode
+        {
+            hsEither = 2,
+            hsLightToDark = 1,
+            hsDarkToLight = 0
+        }
+
+        /// <summary>
+        /// Numbered from 1; zero is not a member.
+        /// </summary>
+        public enum hsPositionConstraintIndex
+        {
+            hsBaseRight = 4,
+            hsTopRight = 3,
+            hsTopLeft = 2,
+            hsBaseLeft = 1
+        }
+
+        public enum hsProcessingFormat
+        {
+            hsGreyScale = 1,
+            hsNative = 0
+        }
+
+        public enum hsProjectionMode
+        {
+            hsRadial = 1,
+            hsAnnular = 0
+        }
+
+        public enum hsUnitsLength
+        {
+            hsCalibrationUnit = 8,
+            hsMil = 7,
+            hsInch = 6,
+            hsFoot = 5,
+            hsYard = 4,
+            hsMicron = 3,
+            hsMillimeter = 2,
+            hsCentimeter = 1,
+            hsMeter = 0
+        }
+
+        public enum hsUnitsOrientation
+        {
+            hsDegree = 1,
+            hsRadian = 0
+        }
+    }
+
+} // HexSightNet

@@ -1,0 +1,199 @@
+using System;
+
+namespace HexSightNet
+{
+    public partial class HSLineFinderNET:IDisposable
+    {
+        #region Enums
+        public enum hsContrastThresholdMode
+        {
+            hsFixedValue=3,
+            hsAdaptiveHighSensitivity=2,
+            hsAdaptiveNormalSensitivity=1,
+            hsAdaptiveLowSensitivity=0,
+        };
+        
+        public enum hsCoordinateSystem
+        {
+            hsTool = 3,
+            hsObject = 2,
+            hsWorld=1,
+            hsImage=0,
+        };
+
+        public enum hsOutputLinePoint
+        {
+            hsVectorPoint =2,
+            hsEndPoint=1,
+            hsStartPoint=0,
+        };
+
+         /// <summary>
+         /// Unlike the edge locator's polarity enum, this one adds hsDontCare at 3, so a cast
+         /// between the two is valid only for values 0 to 2.
+         /// </summary>
+         public enum hsPolarityMode
+        {
+            hsDontCare =3,
+            hsEither=2,
+            hsLightToDark=1,
+            hsDarkToLight=0,
+                        
+        };
+
+        public enum hsProcessingFormat
+        {
+            hsGreyScale=1,
+            hsNative=0,
+        };
+
+        public enum hsSearchMode
+        {
+            hsLineWithMaximumPositiveXOffset =3,
+            hsLineWithMaximumNegativeXOffset=2,
+            hsLineClosestToGuideline=1,
+            hsBestLine=0,            
+        };
+
+        public enum hsUnitsLength
+        {
+            hsMeter = 0,
+            hsCentimeter = 1,
+            hsMillimeter = 2,
+            hsMicron = 3,
+            hsYard = 4,
+            hsFoot = 5,
+            hsInch = 6,
+            hsMil = 7,
+            hsCalibrationUnit = 8,
+        };
+
+        public enum hsUnitsOrientation
+        {
+            hsDegree=1,
+            hsRadian=0,
+        };
+        #endregion
+
+        #region Instance Variables
+
+        private bool mAttached;
+        private bool mDisposed;
+
+        #endregion
+        #region Constructors and Destructors
+
+        /// <summary>
+        /// Wraps a native finder pointer without allocating. FromBaseClass is never read.
+        /// </summary>
+        public unsafe HSLineFinderNET([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool FromBaseClass,
+                                      HSLineFinder* Object)
+        {
+            mAttached = true;
+            mDisposed = false;
+            mImplementation = Object;
+        }
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Suppressing finalization after the explicit release prevents a double free.
+        /// </summary>
+        public virtual void Dispose()
+        {
+
+
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+
+        #endregion
+        #region Public Methods
+
+        #region Release Locks
+
+        /// <summary>
+        /// Drains every nested reader hold and then every writer hold this thread has on the shared
+        /// lock.
+        /// </summary>
+        protected void ReleaseLock()
+        {
+            if (HSLockNET.mReaderWriterLock.IsReaderLockHeld)
+            {
+                while (HSLockNET.mReaderWriterLock.IsReaderLockHeld)
+                {
+                    HSLockNET.mReaderWriterLock.ReleaseReaderLock();
+                }
+            }
+
+            if (HSLockNET.mReaderWriterLock.IsWriterLockHeld)
+            {
+                while (HSLockNET.mReaderWriterLock.IsWriterLockHeld)
+                {
+                    HSLockNET.mReaderWriterLock.ReleaseWriterLock();
+                }
+            }
+
+        }
+
+        protected void ReleaseReaderLock()
+        {
+            if (HSLockNET.mReaderWriterLock.IsReaderLockHeld)
+            {
+                HSLockNET.mReaderWriterLock.ReleaseReaderLock();
+            }
+        }
+
+        protected void ReleaseWriterLock()
+        {
+            if (HSLockNET.mReaderWriterLock.IsWriterLockHeld)
+            {
+                HSLockNET.mReaderWriterLock.ReleaseWriterLock();
+            }
+        }
+        #endregion
+        #endregion
+        #region Internal Properties
+        
+        public unsafe HSLineFinder* mImplementation;
+        
+        #endregion
+
+        #region Parameters
+        /// <summary>
+        /// These bounds are zero until assigned. The percentage and angle bounds are float while
+        /// the other bounds are int.
+        /// </summary>
+        public static int hsMinimumContrastThreshold;
+        public static int hsMaximumContrastThreshold;
+        public static int hsMinimumSubsamplingLevel;
+        public static int hsMaximumSubsamplingLevel;
+        public static int hsMinimumPositioningLevel;
+        public static int hsMaximumPositioningLevel;
+        public static float hsMinimumLinePercentage;
+        public static float hsMaximumLinePercentage;
+        public static float hsMinimumAngleDeviation;
+        public static float hsMaximumAngleDeviation;
+        /// <summary>
+        /// Scene names are null until assigned, so any lookup by these names must handle null.
+        /// </summary>
+        public static string hsFilteredSceneName;
+        public static string hsEdgeSceneName;
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Finalizes immediately and suppresses the later collector run.
+        /// </summary>
+        public void Destroy()
+        {
+            GC.SuppressFinalize(this);
+            Finalize();
+            
+        }
+
+        #endregion
+    }
+}
