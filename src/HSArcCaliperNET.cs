@@ -17,6 +17,24 @@ namespace HexSightNet
         }
 
         /// <summary>
+        /// Lets go of the native object on the first call only. It was handed in attached, so it
+        /// belongs to the caller and is never deleted here.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!mDisposed)
+            {
+                mImplementation = null;
+                mDisposed = true;
+            }
+        }
+
+        ~HSArcCaliperNET()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
         /// ReaderWriterLock counts recursive acquisitions, so one release per kind is not enough;
         /// each loop runs until the calling thread holds none of that kind.
         /// </summary>

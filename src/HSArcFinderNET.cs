@@ -17,6 +17,24 @@ namespace HexSightNet
         }
 
         /// <summary>
+        /// Lets go of the native object on the first call only. It was handed in attached, so it
+        /// belongs to the caller and is never deleted here.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!mDisposed)
+            {
+                mImplementation = null;
+                mDisposed = true;
+            }
+        }
+
+        ~HSArcFinderNET()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
         /// Recursive acquisitions are counted, so each kind is released in a loop until this thread
         /// holds none; reader locks are cleared before writer locks.
         /// </summary>

@@ -250,7 +250,7 @@ public partial class HSBlobAnalyzerNET : IDisposable
       // Finalization is suppressed first so the runtime does not run Finalize a second time after
       // this explicit call.
       System.GC.SuppressFinalize(this); 
-      Finalize();
+      Dispose(false);
    }
 
    /// <summary>
@@ -263,6 +263,24 @@ public partial class HSBlobAnalyzerNET : IDisposable
       Dispose(true);
 
       System.GC.SuppressFinalize(this);
+   }
+
+   /// <summary>
+   ///    Lets go of the native object on the first call only. It was handed in attached, so it
+   ///    belongs to the caller and is never deleted here.
+   /// </summary>
+   protected virtual unsafe void Dispose(bool disposing)
+   {
+      if(!mDisposed)
+      {
+         mImplementation = null;
+         mDisposed = true;
+      }
+   }
+
+   ~HSBlobAnalyzerNET()
+   {
+      Dispose(false);
    }
 
    /// <summary>

@@ -91,7 +91,7 @@ public partial class HSCalibrationColorNET : IDisposable
    {
       System.GC.SuppressFinalize(this); 
       // Runs after SuppressFinalize so the runtime cannot run finalization a second time.
-      Finalize();
+      Dispose(false);
    }
 
    /// <summary>
@@ -104,6 +104,24 @@ public partial class HSCalibrationColorNET : IDisposable
       // Called only after Dispose(true) returns; if Dispose(true) throws, the finalizer still runs
       // later.
       System.GC.SuppressFinalize(this);
+   }
+
+   /// <summary>
+   ///    Lets go of the native object on the first call only. It was handed in attached, so it
+   ///    belongs to the caller and is never deleted here.
+   /// </summary>
+   protected virtual unsafe void Dispose(bool disposing)
+   {
+      if(!mDisposed)
+      {
+         mImplementation = null;
+         mDisposed = true;
+      }
+   }
+
+   ~HSCalibrationColorNET()
+   {
+      Dispose(false);
    }
 
    /// <summary>

@@ -191,7 +191,7 @@ public partial class HSCaliperNET : IDisposable
    {
       System.GC.SuppressFinalize(this); 
       // Finalization is suppressed before calling Finalize so it cannot run twice.
-      Finalize();
+      Dispose(false);
    }
 
    /// <summary>
@@ -203,6 +203,24 @@ public partial class HSCaliperNET : IDisposable
 
       // Reached only when Dispose(true) completes without throwing.
       System.GC.SuppressFinalize(this);
+   }
+
+   /// <summary>
+   ///    Lets go of the native object on the first call only. It was handed in attached, so it
+   ///    belongs to the caller and is never deleted here.
+   /// </summary>
+   protected virtual unsafe void Dispose(bool disposing)
+   {
+      if(!mDisposed)
+      {
+         mImplementation = null;
+         mDisposed = true;
+      }
+   }
+
+   ~HSCaliperNET()
+   {
+      Dispose(false);
    }
 
    /// <summary>

@@ -97,7 +97,7 @@ public partial class HSColorFinderNET : IDisposable
    {
       System.GC.SuppressFinalize(this); 
       // Called after suppression so finalization does not run twice.
-      Finalize();
+      Dispose(false);
    }
 
    /// <summary>
@@ -109,6 +109,24 @@ public partial class HSColorFinderNET : IDisposable
 
       // Skipped if Dispose(true) throws, which leaves the finalizer as a fallback.
       System.GC.SuppressFinalize(this);
+   }
+
+   /// <summary>
+   ///    Lets go of the native object on the first call only. It was handed in attached, so it
+   ///    belongs to the caller and is never deleted here.
+   /// </summary>
+   protected virtual unsafe void Dispose(bool disposing)
+   {
+      if(!mDisposed)
+      {
+         mImplementation = null;
+         mDisposed = true;
+      }
+   }
+
+   ~HSColorFinderNET()
+   {
+      Dispose(false);
    }
 
    /// <summary>

@@ -35,6 +35,24 @@ namespace HexSightNet
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Lets go of the native object on the first call only. It was handed in attached, so it
+        /// belongs to the caller and is never deleted here.
+        /// </summary>
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (!mDisposed)
+            {
+                mImplementation = null;
+                mDisposed = true;
+            }
+        }
+
+        ~HSExceptionNET()
+        {
+            Dispose(false);
+        }
         #endregion
 
         #endregion
@@ -97,7 +115,7 @@ namespace HexSightNet
         public void Destroy()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            Dispose(false);
             
         }
 

@@ -49,6 +49,24 @@ namespace HexSightNet
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// Lets go of the native object on the first call only. It was handed in attached, so it
+        /// belongs to the caller and is never deleted here.
+        /// </summary>
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (!mDisposed)
+            {
+                mImplementation = null;
+                mDisposed = true;
+            }
+        }
+
+        ~HSPatternLocatorNET()
+        {
+            Dispose(false);
+        }
+
         private bool mDisposed;
 
         /// <summary>

@@ -50,6 +50,24 @@ public virtual void Dispose()
 	Dispose(true);
 	GC.SuppressFinalize(this);
 }
+
+/// <summary>
+/// Lets go of the native object on the first call only. It was handed in attached, so it
+/// belongs to the caller and is never deleted here.
+/// </summary>
+protected virtual unsafe void Dispose(bool disposing)
+{
+	if(!mDisposed)
+	{
+		mImplementation = null;
+		mDisposed = true;
+	}
+}
+
+~HSSamplingToolNET()
+{
+	Dispose(false);
+}
         protected void ReleaseLock()
         {
             // ReaderWriterLock is reentrant, so one thread may hold the reader lock several times;

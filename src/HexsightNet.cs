@@ -20,6 +20,24 @@ namespace HexSightNet
 			GC.SuppressFinalize(this);
 		}
 
+		/// <summary>
+		/// Lets go of the native object on the first call only. It was handed in attached, so it
+		/// belongs to the caller and is never deleted here.
+		/// </summary>
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			if (!mDisposed)
+			{
+				mImplementation = null;
+				mDisposed = true;
+			}
+		}
+
+		~HSCalibrationNET()
+		{
+			Dispose(false);
+		}
+
 		protected void ReleaseLock()
 		{
 			if (HSLockNET.mReaderWriterLock.IsReaderLockHeld)
@@ -152,6 +170,24 @@ namespace HexSightNet
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Lets go of the native object on the first call only. It was handed in attached, so it
+		/// belongs to the caller and is never deleted here.
+		/// </summary>
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			if (!mDisposed)
+			{
+				mImplementation = null;
+				mDisposed = true;
+			}
+		}
+
+		~HSBarcodeNET()
+		{
+			Dispose(false);
 		}
 
 		/// <summary>
