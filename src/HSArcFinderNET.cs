@@ -187,8 +187,8 @@ namespace HexSightNet
         }
 
         /// <summary>
-        /// These statics have no initializer here, so they keep their defaults (0, 0.0f, null)
-        /// until assigned.
+        /// Copied from the native arc finder when the type initializes, by the static constructor
+        /// below.
         /// </summary>
         public static int hsMinimumContrastThreshold;
         public static int hsMaximumContrastThreshold;
@@ -202,6 +202,26 @@ namespace HexSightNet
         public static float hsMaximumAngleDeviation;
         public static string hsFilteredSceneName;
         public static string hsEdgeSceneName;
+
+        /// <summary>
+        /// Copies each static above from the native static of the same name, once, when the type
+        /// initializes; later native changes are not seen.
+        /// </summary>
+        static unsafe HSArcFinderNET()
+        {
+            HSArcFinderNET.hsMinimumContrastThreshold = *HSArcFinder.hsMinimumContrastThreshold;
+            HSArcFinderNET.hsMaximumContrastThreshold = *HSArcFinder.hsMaximumContrastThreshold;
+            HSArcFinderNET.hsMinimumSubsamplingLevel = *HSArcFinder.hsMinimumSubsamplingLevel;
+            HSArcFinderNET.hsMaximumSubsamplingLevel = *HSArcFinder.hsMaximumSubsamplingLevel;
+            HSArcFinderNET.hsMinimumPositioningLevel = *HSArcFinder.hsMinimumPositioningLevel;
+            HSArcFinderNET.hsMaximumPositioningLevel = *HSArcFinder.hsMaximumPositioningLevel;
+            HSArcFinderNET.hsMinimumArcPercentage = *HSArcFinder.hsMinimumArcPercentage;
+            HSArcFinderNET.hsMaximumArcPercentage = *HSArcFinder.hsMaximumArcPercentage;
+            HSArcFinderNET.hsMinimumAngleDeviation = *HSArcFinder.hsMinimumAngleDeviation;
+            HSArcFinderNET.hsMaximumAngleDeviation = *HSArcFinder.hsMaximumAngleDeviation;
+            HSArcFinderNET.hsFilteredSceneName = new string(*HSArcFinder.hsFilteredSceneName);
+            HSArcFinderNET.hsEdgeSceneName = new string(*HSArcFinder.hsEdgeSceneName);
+        }
     }
 
 } // HexSightNet

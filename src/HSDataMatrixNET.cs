@@ -147,8 +147,8 @@ namespace HexSightNet
 
         #region Parameter Values
         /// <summary>
-        /// These limits and defaults are mutable statics with no initializer, so each reads as zero
-        /// until something assigns it; any range check against them fails until they are set.
+        /// These limits and defaults are mutable statics, copied from the native reader when the
+        /// type initializes.
         /// </summary>
         public static int hsDefaultMatrixToDecode;
         public static int hsMinMatrixToDecode;
@@ -223,8 +223,7 @@ namespace HexSightNet
 
         #region Enum Defaults
         /// <summary>
-        /// Enum defaults also start at their zero member until assigned, for example hsLightOnDark,
-        /// hsC200 and hs0, whatever the native defaults are.
+        /// Enum defaults are copied from the native defaults too, cast from their int values.
         /// </summary>
         public static hsMatrixPolarity hsDefaultMatrixPolarity;
         public static hsMatrixECCLevel hsDefaultMatrixECCLevel;
@@ -236,6 +235,88 @@ namespace HexSightNet
         public static hsMatrixWarpMethod hsDefaultMatrixWarpMethod;
         public static hsMatrixVerifierMode hsDefaultMatrixVerifierMode;
         #endregion
+
+        /// <summary>
+        /// Copies each static above from the native static of the same name, once, when the type
+        /// initializes; later native changes are not seen.
+        /// </summary>
+        static unsafe HSDataMatrixNET()
+        {
+            HSDataMatrixNET.hsDefaultMatrixToDecode = *HSDataMatrix.hsDefaultMatrixToDecode;
+            HSDataMatrixNET.hsMinMatrixToDecode = *HSDataMatrix.hsMinMatrixToDecode;
+            HSDataMatrixNET.hsMaxMatrixToDecode = *HSDataMatrix.hsMaxMatrixToDecode;
+            HSDataMatrixNET.hsDefaultHeightWidth = *HSDataMatrix.hsDefaultHeightWidth;
+            HSDataMatrixNET.hsMinHeightWidth = *HSDataMatrix.hsMinHeightWidth;
+            HSDataMatrixNET.hsMaxHeightWidth = *HSDataMatrix.hsMaxHeightWidth;
+            HSDataMatrixNET.hsDefaultRowsColumns = *HSDataMatrix.hsDefaultRowsColumns;
+            HSDataMatrixNET.hsMinRowsColumns = *HSDataMatrix.hsMinRowsColumns;
+            HSDataMatrixNET.hsMaxRowsColumns = *HSDataMatrix.hsMaxRowsColumns;
+            HSDataMatrixNET.hsDefaultFormatID = *HSDataMatrix.hsDefaultFormatID;
+            HSDataMatrixNET.hsMinFormatID = *HSDataMatrix.hsMinFormatID;
+            HSDataMatrixNET.hsMaxFormatID = *HSDataMatrix.hsMaxFormatID;
+            HSDataMatrixNET.hsDefaultProcessingSize = *HSDataMatrix.hsDefaultProcessingSize;
+            HSDataMatrixNET.hsMinProcessingSize = *HSDataMatrix.hsMinProcessingSize;
+            HSDataMatrixNET.hsMaxProcessingSize = *HSDataMatrix.hsMaxProcessingSize;
+            HSDataMatrixNET.hsDefaultAverageElementSize = *HSDataMatrix.hsDefaultAverageElementSize;
+            HSDataMatrixNET.hsMinAverageElementSize = *HSDataMatrix.hsMinAverageElementSize;
+            HSDataMatrixNET.hsMaxAverageElementSize = *HSDataMatrix.hsMaxAverageElementSize;
+            HSDataMatrixNET.hsDefaultMinimumEdgeStrength = *HSDataMatrix.hsDefaultMinimumEdgeStrength;
+            HSDataMatrixNET.hsMinMinimumEdgeStrength = *HSDataMatrix.hsMinMinimumEdgeStrength;
+            HSDataMatrixNET.hsMaxMinimumEdgeStrength = *HSDataMatrix.hsMaxMinimumEdgeStrength;
+            HSDataMatrixNET.hsDefaultSamplesPerCell = *HSDataMatrix.hsDefaultSamplesPerCell;
+            HSDataMatrixNET.hsMinSamplesPerCell = *HSDataMatrix.hsMinSamplesPerCell;
+            HSDataMatrixNET.hsMaxSamplesPerCell = *HSDataMatrix.hsMaxSamplesPerCell;
+            HSDataMatrixNET.hsDefaultBorderIntegrity = *HSDataMatrix.hsDefaultBorderIntegrity;
+            HSDataMatrixNET.hsMinBorderIntegrity = *HSDataMatrix.hsMinBorderIntegrity;
+            HSDataMatrixNET.hsMaxBorderIntegrity = *HSDataMatrix.hsMaxBorderIntegrity;
+            HSDataMatrixNET.hsDefaultAngleVariation = *HSDataMatrix.hsDefaultAngleVariation;
+            HSDataMatrixNET.hsMinAngleVariation = *HSDataMatrix.hsMinAngleVariation;
+            HSDataMatrixNET.hsMaxAngleVariation = *HSDataMatrix.hsMaxAngleVariation;
+            HSDataMatrixNET.hsDefaultSizeVariation = *HSDataMatrix.hsDefaultSizeVariation;
+            HSDataMatrixNET.hsMinSizeVariation = *HSDataMatrix.hsMinSizeVariation;
+            HSDataMatrixNET.hsMaxSizeVariation = *HSDataMatrix.hsMaxSizeVariation;
+            HSDataMatrixNET.hsDefaultRatio = *HSDataMatrix.hsDefaultRatio;
+            HSDataMatrixNET.hsMinRatio = *HSDataMatrix.hsMinRatio;
+            HSDataMatrixNET.hsMaxRatio = *HSDataMatrix.hsMaxRatio;
+            HSDataMatrixNET.hsDefaultTimeout = *HSDataMatrix.hsDefaultTimeout;
+            HSDataMatrixNET.hsMinTimeout = *HSDataMatrix.hsMinTimeout;
+            HSDataMatrixNET.hsMaxTimeout = *HSDataMatrix.hsMaxTimeout;
+            HSDataMatrixNET.hsDefaultVerifierCellSize = *HSDataMatrix.hsDefaultVerifierCellSize;
+            HSDataMatrixNET.hsMinVerifierCellSize = *HSDataMatrix.hsMinVerifierCellSize;
+            HSDataMatrixNET.hsMaxVerifierCellSize = *HSDataMatrix.hsMaxVerifierCellSize;
+            HSDataMatrixNET.hsDefaultVerifierOffset = *HSDataMatrix.hsDefaultVerifierOffset;
+            HSDataMatrixNET.hsMinVerifierOffset = *HSDataMatrix.hsMinVerifierOffset;
+            HSDataMatrixNET.hsMaxVerifierOffset = *HSDataMatrix.hsMaxVerifierOffset;
+            HSDataMatrixNET.hsDefaultVerifierCorrelation = *HSDataMatrix.hsDefaultVerifierCorrelation;
+            HSDataMatrixNET.hsMinVerifierCorrelation = *HSDataMatrix.hsMinVerifierCorrelation;
+            HSDataMatrixNET.hsMaxVerifierCorrelation = *HSDataMatrix.hsMaxVerifierCorrelation;
+            HSDataMatrixNET.hsDefaultVerifierBorderMatch = *HSDataMatrix.hsDefaultVerifierBorderMatch;
+            HSDataMatrixNET.hsMinVerifierBorderMatch = *HSDataMatrix.hsMinVerifierBorderMatch;
+            HSDataMatrixNET.hsMaxVerifierBorderMatch = *HSDataMatrix.hsMaxVerifierBorderMatch;
+            HSDataMatrixNET.hsDefaultVerifierContrast = *HSDataMatrix.hsDefaultVerifierContrast;
+            HSDataMatrixNET.hsMinVerifierContrast = *HSDataMatrix.hsMinVerifierContrast;
+            HSDataMatrixNET.hsMaxVerifierContrast = *HSDataMatrix.hsMaxVerifierContrast;
+            HSDataMatrixNET.hsDefaultVerifierAxialUniformity = *HSDataMatrix.hsDefaultVerifierAxialUniformity;
+            HSDataMatrixNET.hsMinVerifierAxialUniformity = *HSDataMatrix.hsMinVerifierAxialUniformity;
+            HSDataMatrixNET.hsMaxVerifierAxialUniformity = *HSDataMatrix.hsMaxVerifierAxialUniformity;
+            HSDataMatrixNET.hsDefaultVerifierPrintGrowth = *HSDataMatrix.hsDefaultVerifierPrintGrowth;
+            HSDataMatrixNET.hsMinVerifierPrintGrowth = *HSDataMatrix.hsMinVerifierPrintGrowth;
+            HSDataMatrixNET.hsMaxVerifierPrintGrowth = *HSDataMatrix.hsMaxVerifierPrintGrowth;
+            HSDataMatrixNET.hsDefaultVerifierErrorCorrection = *HSDataMatrix.hsDefaultVerifierErrorCorrection;
+            HSDataMatrixNET.hsMinVerifierErrorCorrection = *HSDataMatrix.hsMinVerifierErrorCorrection;
+            HSDataMatrixNET.hsMaxVerifierErrorCorrection = *HSDataMatrix.hsMaxVerifierErrorCorrection;
+            HSDataMatrixNET.hsTuneMethodCount = *HSDataMatrix.hsTuneMethodCount;
+            HSDataMatrixNET.hsMaximumSymbols = *HSDataMatrix.hsMaximumSymbols;
+            HSDataMatrixNET.hsDefaultMatrixPolarity = (HSDataMatrixNET.hsMatrixPolarity)(*HSDataMatrix.hsDefaultMatrixPolarity);
+            HSDataMatrixNET.hsDefaultMatrixECCLevel = (HSDataMatrixNET.hsMatrixECCLevel)(*HSDataMatrix.hsDefaultMatrixECCLevel);
+            HSDataMatrixNET.hsDefaultMatrixOrientation = (HSDataMatrixNET.hsMatrixOrientation)(*HSDataMatrix.hsDefaultMatrixOrientation);
+            HSDataMatrixNET.hsDefaultMatrixImageStyle = (HSDataMatrixNET.hsMatrixImageStyle)(*HSDataMatrix.hsDefaultMatrixImageStyle);
+            HSDataMatrixNET.hsDefaultMatrixProcessing = (HSDataMatrixNET.hsMatrixProcessing)(*HSDataMatrix.hsDefaultMatrixProcessing);
+            HSDataMatrixNET.hsDefaultMatrixSearchSpeed = (HSDataMatrixNET.hsMatrixSearchSpeed)(*HSDataMatrix.hsDefaultMatrixSearchSpeed);
+            HSDataMatrixNET.hsDefaultMatrixSearchDirection = (HSDataMatrixNET.hsMatrixSearchDirection)(*HSDataMatrix.hsDefaultMatrixSearchDirection);
+            HSDataMatrixNET.hsDefaultMatrixWarpMethod = (HSDataMatrixNET.hsMatrixWarpMethod)(*HSDataMatrix.hsDefaultMatrixWarpMethod);
+            HSDataMatrixNET.hsDefaultMatrixVerifierMode = (HSDataMatrixNET.hsMatrixVerifierMode)(*HSDataMatrix.hsDefaultMatrixVerifierMode);
+        }
 
         #region Instance Variables
 

@@ -200,8 +200,7 @@ namespace HexSightNet
         #region Parameters
 
         /// <summary>
-        /// All parameter statics default to zero until assigned, so Min, Max and Step read as 0
-        /// before setup; a loop stepping by a zero Scale step would never advance.
+        /// All parameter statics are copied from the native tool when the type initializes.
         /// </summary>
         public static int hsArithmeticConstantDefault;
         public static int hsArithmeticConstantMin;
@@ -246,6 +245,54 @@ namespace HexSightNet
         /// </summary>
         public static int hsHistogramThresholdMin;
         public static int hsHistogramThresholdMax;
+
+        /// <summary>
+        /// Copies each static above from the native static of the same name, once, when the type
+        /// initializes; later native changes are not seen.
+        /// </summary>
+        static unsafe HSImageProcessingNET()
+        {
+            HSImageProcessingNET.hsArithmeticConstantDefault = *HSImageProcessing.hsArithmeticConstantDefault;
+            HSImageProcessingNET.hsArithmeticConstantMin = *HSImageProcessing.hsArithmeticConstantMin;
+            HSImageProcessingNET.hsArithmeticConstantMax = *HSImageProcessing.hsArithmeticConstantMax;
+            HSImageProcessingNET.hsArithmeticScaleDefault = *HSImageProcessing.hsArithmeticScaleDefault;
+            HSImageProcessingNET.hsArithmeticScaleStep = *HSImageProcessing.hsArithmeticScaleStep;
+            HSImageProcessingNET.hsArithmeticScaleMin = *HSImageProcessing.hsArithmeticScaleMin;
+            HSImageProcessingNET.hsArithmeticScaleMax = *HSImageProcessing.hsArithmeticScaleMax;
+            HSImageProcessingNET.hsAssignmentConstantDefault = *HSImageProcessing.hsAssignmentConstantDefault;
+            HSImageProcessingNET.hsAssignmentConstantMin = *HSImageProcessing.hsAssignmentConstantMin;
+            HSImageProcessingNET.hsAssignmentConstantMax = *HSImageProcessing.hsAssignmentConstantMax;
+            HSImageProcessingNET.hsAssignmentWidthDefault = *HSImageProcessing.hsAssignmentWidthDefault;
+            HSImageProcessingNET.hsAssignmentWidthMin = *HSImageProcessing.hsAssignmentWidthMin;
+            HSImageProcessingNET.hsAssignmentWidthMax = *HSImageProcessing.hsAssignmentWidthMax;
+            HSImageProcessingNET.hsAssignmentHeightDefault = *HSImageProcessing.hsAssignmentHeightDefault;
+            HSImageProcessingNET.hsAssignmentHeightMin = *HSImageProcessing.hsAssignmentHeightMin;
+            HSImageProcessingNET.hsAssignmentHeightMax = *HSImageProcessing.hsAssignmentHeightMax;
+            HSImageProcessingNET.hsConversionLowDefault = *HSImageProcessing.hsConversionLowDefault;
+            HSImageProcessingNET.hsConversionLowMin = *HSImageProcessing.hsConversionLowMin;
+            HSImageProcessingNET.hsConversionLowMax = *HSImageProcessing.hsConversionLowMax;
+            HSImageProcessingNET.hsConversionHighDefault = *HSImageProcessing.hsConversionHighDefault;
+            HSImageProcessingNET.hsConversionHighMin = *HSImageProcessing.hsConversionHighMin;
+            HSImageProcessingNET.hsConversionHighMax = *HSImageProcessing.hsConversionHighMax;
+            HSImageProcessingNET.hsFilteringScaleDefault = *HSImageProcessing.hsFilteringScaleDefault;
+            HSImageProcessingNET.hsFilteringScaleStep = *HSImageProcessing.hsFilteringScaleStep;
+            HSImageProcessingNET.hsFilteringScaleMin = *HSImageProcessing.hsFilteringScaleMin;
+            HSImageProcessingNET.hsFilteringScaleMax = *HSImageProcessing.hsFilteringScaleMax;
+            HSImageProcessingNET.hsFilteringCustomKernelHeightDefault = *HSImageProcessing.hsFilteringCustomKernelHeightDefault;
+            HSImageProcessingNET.hsFilteringCustomKernelHeightMin = *HSImageProcessing.hsFilteringCustomKernelHeightMin;
+            HSImageProcessingNET.hsFilteringCustomKernelHeightMax = *HSImageProcessing.hsFilteringCustomKernelHeightMax;
+            HSImageProcessingNET.hsFilteringCustomKernelWidthDefault = *HSImageProcessing.hsFilteringCustomKernelWidthDefault;
+            HSImageProcessingNET.hsFilteringCustomKernelWidthMin = *HSImageProcessing.hsFilteringCustomKernelWidthMin;
+            HSImageProcessingNET.hsFilteringCustomKernelWidthMax = *HSImageProcessing.hsFilteringCustomKernelWidthMax;
+            HSImageProcessingNET.hsFilteringCustomKernelValueDefault = *HSImageProcessing.hsFilteringCustomKernelValueDefault;
+            HSImageProcessingNET.hsFilteringCustomKernelValueMin = *HSImageProcessing.hsFilteringCustomKernelValueMin;
+            HSImageProcessingNET.hsFilteringCustomKernelValueMax = *HSImageProcessing.hsFilteringCustomKernelValueMax;
+            HSImageProcessingNET.hsLogicalConstantDefault = *HSImageProcessing.hsLogicalConstantDefault;
+            HSImageProcessingNET.hsLogicalConstantMin = *HSImageProcessing.hsLogicalConstantMin;
+            HSImageProcessingNET.hsLogicalConstantMax = *HSImageProcessing.hsLogicalConstantMax;
+            HSImageProcessingNET.hsHistogramThresholdMin = *HSImageProcessing.hsHistogramThresholdMin;
+            HSImageProcessingNET.hsHistogramThresholdMax = *HSImageProcessing.hsHistogramThresholdMax;
+        }
 
         #endregion
 

@@ -180,8 +180,8 @@ namespace HexSightNet
 
         #region Parameters
         /// <summary>
-        /// These bounds are zero until assigned. The percentage and angle bounds are float while
-        /// the other bounds are int.
+        /// These bounds are copied from the native finder when the type initializes. The percentage
+        /// and angle bounds are float while the other bounds are int.
         /// </summary>
         public static int hsMinimumContrastThreshold;
         public static int hsMaximumContrastThreshold;
@@ -194,10 +194,30 @@ namespace HexSightNet
         public static float hsMinimumAngleDeviation;
         public static float hsMaximumAngleDeviation;
         /// <summary>
-        /// Scene names are null until assigned, so any lookup by these names must handle null.
+        /// Scene names are copied from the native finder's C strings.
         /// </summary>
         public static string hsFilteredSceneName;
         public static string hsEdgeSceneName;
+
+        /// <summary>
+        /// Copies each static above from the native static of the same name, once, when the type
+        /// initializes; later native changes are not seen.
+        /// </summary>
+        static unsafe HSLineFinderNET()
+        {
+            HSLineFinderNET.hsMinimumContrastThreshold = *HSLineFinder.hsMinimumContrastThreshold;
+            HSLineFinderNET.hsMaximumContrastThreshold = *HSLineFinder.hsMaximumContrastThreshold;
+            HSLineFinderNET.hsMinimumSubsamplingLevel = *HSLineFinder.hsMinimumSubsamplingLevel;
+            HSLineFinderNET.hsMaximumSubsamplingLevel = *HSLineFinder.hsMaximumSubsamplingLevel;
+            HSLineFinderNET.hsMinimumPositioningLevel = *HSLineFinder.hsMinimumPositioningLevel;
+            HSLineFinderNET.hsMaximumPositioningLevel = *HSLineFinder.hsMaximumPositioningLevel;
+            HSLineFinderNET.hsMinimumLinePercentage = *HSLineFinder.hsMinimumLinePercentage;
+            HSLineFinderNET.hsMaximumLinePercentage = *HSLineFinder.hsMaximumLinePercentage;
+            HSLineFinderNET.hsMinimumAngleDeviation = *HSLineFinder.hsMinimumAngleDeviation;
+            HSLineFinderNET.hsMaximumAngleDeviation = *HSLineFinder.hsMaximumAngleDeviation;
+            HSLineFinderNET.hsFilteredSceneName = new string(*HSLineFinder.hsFilteredSceneName);
+            HSLineFinderNET.hsEdgeSceneName = new string(*HSLineFinder.hsEdgeSceneName);
+        }
         #endregion
 
         #region Public Methods

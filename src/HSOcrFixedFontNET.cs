@@ -101,8 +101,8 @@ namespace HexSightNet
         private bool mAttached;
         public unsafe HSOcrFixedFont* mImplementation;
         /// <summary>
-        /// These defaults and limits have no static constructor in this part of the class, so they
-        /// keep their zero defaults until assigned elsewhere.
+        /// These defaults and limits are copied from the native reader by the static constructor
+        /// below.
         /// </summary>
         public static int hsDefaultProcessingSize;
         public static int hsMinProcessingSize;
@@ -144,6 +144,51 @@ namespace HexSightNet
         public static sbyte hsFieldingAlpha;
         public static sbyte hsFieldingNumeric;
         public static sbyte hsFieldingOther;
+
+        /// <summary>
+        /// Copies each static above from the native static of the same name, once, when the type
+        /// initializes; later native changes are not seen.
+        /// </summary>
+        static unsafe HSOcrFixedFontNET()
+        {
+            HSOcrFixedFontNET.hsDefaultProcessingSize = *HSOcrFixedFont.hsDefaultProcessingSize;
+            HSOcrFixedFontNET.hsMinProcessingSize = *HSOcrFixedFont.hsMinProcessingSize;
+            HSOcrFixedFontNET.hsMaxProcessingSize = *HSOcrFixedFont.hsMaxProcessingSize;
+            HSOcrFixedFontNET.hsDefaultRowsToRead = *HSOcrFixedFont.hsDefaultRowsToRead;
+            HSOcrFixedFontNET.hsMinRowsToRead = *HSOcrFixedFont.hsMinRowsToRead;
+            HSOcrFixedFontNET.hsMaxRowsToRead = *HSOcrFixedFont.hsMaxRowsToRead;
+            HSOcrFixedFontNET.hsMaximumRows = *HSOcrFixedFont.hsMaximumRows;
+            HSOcrFixedFontNET.hsDefaultCharactersOnRow = *HSOcrFixedFont.hsDefaultCharactersOnRow;
+            HSOcrFixedFontNET.hsMinimumCharactersOnRow = *HSOcrFixedFont.hsMinimumCharactersOnRow;
+            HSOcrFixedFontNET.hsMaximumCharactersOnRow = *HSOcrFixedFont.hsMaximumCharactersOnRow;
+            HSOcrFixedFontNET.hsDefaultConfidence = *HSOcrFixedFont.hsDefaultConfidence;
+            HSOcrFixedFontNET.hsMinimumConfidence = *HSOcrFixedFont.hsMinimumConfidence;
+            HSOcrFixedFontNET.hsMaximumConfidence = *HSOcrFixedFont.hsMaximumConfidence;
+            HSOcrFixedFontNET.hsDefaultCharacterWidth = *HSOcrFixedFont.hsDefaultCharacterWidth;
+            HSOcrFixedFontNET.hsDefaultCharacterHeight = *HSOcrFixedFont.hsDefaultCharacterHeight;
+            HSOcrFixedFontNET.hsMinimumCharacterDimension = *HSOcrFixedFont.hsMinimumCharacterDimension;
+            HSOcrFixedFontNET.hsMaximumCharacterDimension = *HSOcrFixedFont.hsMaximumCharacterDimension;
+            HSOcrFixedFontNET.hsDefaultCharacterSpacing = *HSOcrFixedFont.hsDefaultCharacterSpacing;
+            HSOcrFixedFontNET.hsMinimumCharacterSpacing = *HSOcrFixedFont.hsMinimumCharacterSpacing;
+            HSOcrFixedFontNET.hsMaximumCharacterSpacing = *HSOcrFixedFont.hsMaximumCharacterSpacing;
+            HSOcrFixedFontNET.hsDefaultCharacterStrokeWidth = *HSOcrFixedFont.hsDefaultCharacterStrokeWidth;
+            HSOcrFixedFontNET.hsMinimumCharacterStrokeWidth = *HSOcrFixedFont.hsMinimumCharacterStrokeWidth;
+            HSOcrFixedFontNET.hsMaximumCharacterStrokeWidth = *HSOcrFixedFont.hsMaximumCharacterStrokeWidth;
+            HSOcrFixedFontNET.hsDefaultStringLengthVariation = *HSOcrFixedFont.hsDefaultStringLengthVariation;
+            HSOcrFixedFontNET.hsMinimumStringLengthVariation = *HSOcrFixedFont.hsMinimumStringLengthVariation;
+            HSOcrFixedFontNET.hsMaximumStringLengthVariation = *HSOcrFixedFont.hsMaximumStringLengthVariation;
+            HSOcrFixedFontNET.hsMaximumCharacterCount = *HSOcrFixedFont.hsMaximumCharacterCount;
+            HSOcrFixedFontNET.hsMaximumFineTuneMethod = *HSOcrFixedFont.hsMaximumFineTuneMethod;
+            HSOcrFixedFontNET.hsDefaultFontType = (HSOcrFixedFontNET.hsOcrFontType)(*HSOcrFixedFont.hsDefaultFontType);
+            HSOcrFixedFontNET.hsDefaultOcrMethod = (HSOcrFixedFontNET.hsOcrMethod)(*HSOcrFixedFont.hsDefaultOcrMethod);
+            HSOcrFixedFontNET.hsDefaultTextPolarity = (HSOcrFixedFontNET.hsOcrTextPolarity)(*HSOcrFixedFont.hsDefaultTextPolarity);
+            HSOcrFixedFontNET.hsDefaultTextOrientation = (HSOcrFixedFontNET.hsOcrTextOrientation)(*HSOcrFixedFont.hsDefaultTextOrientation);
+            HSOcrFixedFontNET.hsDefaultProcessingAlgorithm = (HSOcrFixedFontNET.hsOcrProcessing)(*HSOcrFixedFont.hsDefaultProcessingAlgorithm);
+            HSOcrFixedFontNET.hsFieldingAlphanumeric = *HSOcrFixedFont.hsFieldingAlphanumeric;
+            HSOcrFixedFontNET.hsFieldingAlpha = *HSOcrFixedFont.hsFieldingAlpha;
+            HSOcrFixedFontNET.hsFieldingNumeric = *HSOcrFixedFont.hsFieldingNumeric;
+            HSOcrFixedFontNET.hsFieldingOther = *HSOcrFixedFont.hsFieldingOther;
+        }
 
         public virtual void Dispose()
         {

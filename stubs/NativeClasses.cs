@@ -2,26 +2,21 @@
 // pointers to, as empty structs.
 public struct HSArcCaliper { }
 public struct HSArcEdgeLocator { }
-public struct HSArcFinder { }
 public struct HSBarcode { }
 public struct HSBlobAnalyzer { }
 public struct HSCalibration { }
 public struct HSCalibrationColor { }
 public struct HSCaliper { }
 public struct HSColorFinder { }
-public struct HSDataMatrix { }
 public struct HSEdgeLocator { }
 public struct HSException { }
 public struct HSImageHistogram { }
-public struct HSImageProcessing { }
 public struct HSImageSharpness { }
-public struct HSLineFinder { }
 public struct HSLocator { }
 public struct HSLocatorLite { }
 public struct HSMacbethTargetFinder { }
 public struct HSModel { }
 public struct HSModelLite { }
-public struct HSOcrFixedFont { }
 public struct HSPatternLocator { }
 public struct HSPointFinder { }
 public struct HSSamplingTool { }

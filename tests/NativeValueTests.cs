@@ -41,6 +41,11 @@ public unsafe class NativeValueTests
     public void EachToolCopiesItsLimitsAndNamesFromTheNativeLibrary()
     {
         SameAsNative(typeof(HSBarcodeNET), typeof(NativeConstants));
+        SameAsNative(typeof(HSArcFinderNET), typeof(HSArcFinder));
+        SameAsNative(typeof(HSLineFinderNET), typeof(HSLineFinder));
+        SameAsNative(typeof(HSDataMatrixNET), typeof(HSDataMatrix));
+        SameAsNative(typeof(HSImageProcessingNET), typeof(HSImageProcessing));
+        SameAsNative(typeof(HSOcrFixedFontNET), typeof(HSOcrFixedFont));
 
         Assert.Equal(*Module1.pu, HSLocatorNET.hsMinimumContrastThreshold);
         Assert.Equal(*Module1.pr, HSLocatorNET.hsMaximumContrastThreshold);
