@@ -123,8 +123,8 @@ namespace HexSightNet
         #region IDisposable Members
 
         /// <summary>
-        /// Suppressing finalization after the explicit release prevents a double free of the native
-        /// object.
+        /// Suppressing finalization after the explicit release keeps the finalizer from releasing the
+        /// native object again.
         /// </summary>
         public virtual void Dispose()
         {
