@@ -186,11 +186,11 @@ namespace HexSightNet
             HSLocatorLiteNET.hsMaximumOutlineLevel = *Module1.oy;
             HSLocatorLiteNET.hsMinimumDetailLevel = *Module1.ou;
             HSLocatorLiteNET.hsMaximumDetailLevel = *Module1.oz;
-            HSLocatorLiteNET.hsModelImageName = new string(*(sbyte**)Module1.ow);
-            HSLocatorLiteNET.hsModelOutlineFeaturesName = new string(*(sbyte**)Module1.ot);
-            HSLocatorLiteNET.hsModelDetailFeaturesName = new string(*(sbyte**)Module1.op);
-            HSLocatorLiteNET.hsModelOutlineContoursName = new string(*(sbyte**)Module1.os);
-            HSLocatorLiteNET.hsModelDetailContoursName = new string(*(sbyte**)Module1.pa);
+            HSLocatorLiteNET.hsModelImageName = new string(*Module1.ow);
+            HSLocatorLiteNET.hsModelOutlineFeaturesName = new string(*Module1.ot);
+            HSLocatorLiteNET.hsModelDetailFeaturesName = new string(*Module1.op);
+            HSLocatorLiteNET.hsModelOutlineContoursName = new string(*Module1.os);
+            HSLocatorLiteNET.hsModelDetailContoursName = new string(*Module1.pa);
         }
     }
 }

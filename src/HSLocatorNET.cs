@@ -244,12 +244,12 @@ namespace HexSightNet
             HSLocatorNET.hsMaximumRecognitionLevel = *Module1.po;
             HSLocatorNET.hsMinimumPositioningLevel = *Module1.pi;
             HSLocatorNET.hsMaximumPositioningLevel = *Module1.px;
-            HSLocatorNET.hsModelImageName = new string(*(sbyte**)Module1.ps);
-            HSLocatorNET.hsModelMaskName = new string(*(sbyte**)Module1.ph);
-            HSLocatorNET.hsModelOutlineFeaturesName = new string(*(sbyte**)Module1.pl);
-            HSLocatorNET.hsModelDetailFeaturesName = new string(*(sbyte**)Module1.pw);
-            HSLocatorNET.hsModelOutlineContoursName = new string(*(sbyte**)Module1.pz);
-            HSLocatorNET.hsModelDetailContoursName = new string(*(sbyte**)Module1.pg);
+            HSLocatorNET.hsModelImageName = new string(*Module1.ps);
+            HSLocatorNET.hsModelMaskName = new string(*Module1.ph);
+            HSLocatorNET.hsModelOutlineFeaturesName = new string(*Module1.pl);
+            HSLocatorNET.hsModelDetailFeaturesName = new string(*Module1.pw);
+            HSLocatorNET.hsModelOutlineContoursName = new string(*Module1.pz);
+            HSLocatorNET.hsModelDetailContoursName = new string(*Module1.pg);
         }
     }
 }

@@ -148,10 +148,10 @@ namespace HexSightNet
         /// </summary>
         static unsafe HSModelLiteNET()
         {
-            HSModelLiteNET.hsModelImageName = new string(*(sbyte**)Module1.ox);
-            HSModelLiteNET.hsModelOutlineContoursName = new string(*(sbyte**)Module1.pc);
-            HSModelLiteNET.hsModelDetailContoursName = new string(*(sbyte**)Module1.ov);
-            HSModelLiteNET.hsModelOptimizerViewName = new string(*(sbyte**)Module1.pe);
+            HSModelLiteNET.hsModelImageName = new string(*Module1.ox);
+            HSModelLiteNET.hsModelOutlineContoursName = new string(*Module1.pc);
+            HSModelLiteNET.hsModelDetailContoursName = new string(*Module1.ov);
+            HSModelLiteNET.hsModelOptimizerViewName = new string(*Module1.pe);
         }
     }
 }

@@ -141,11 +141,11 @@ namespace HexSightNet
         /// </summary>
         static unsafe HSModelNET()
         {
-            HSModelNET.hsModelImageName = new string(*(sbyte**)Module1.pt);
-            HSModelNET.hsModelMaskName = new string(*(sbyte**)Module1.pf);
-            HSModelNET.hsModelOutlineContoursName = new string(*(sbyte**)Module1.py);
-            HSModelNET.hsModelDetailContoursName = new string(*(sbyte**)Module1.pv);
-            HSModelNET.hsModelOptimizerViewName = new string(*(sbyte**)Module1.pn);
+            HSModelNET.hsModelImageName = new string(*Module1.pt);
+            HSModelNET.hsModelMaskName = new string(*Module1.pf);
+            HSModelNET.hsModelOutlineContoursName = new string(*Module1.py);
+            HSModelNET.hsModelDetailContoursName = new string(*Module1.pv);
+            HSModelNET.hsModelOptimizerViewName = new string(*Module1.pn);
         }
     }
 }

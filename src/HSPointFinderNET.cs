@@ -191,8 +191,8 @@ namespace HexSightNet
             HSPointFinderNET.hsMaximumSubsamplingLevel = *Module1.rv;
             HSPointFinderNET.hsMinimumPositioningLevel = *Module1.rq;
             HSPointFinderNET.hsMaximumPositioningLevel = *Module1.rt;
-            HSPointFinderNET.hsFilteredSceneName = new string(*(sbyte**)Module1.rs);
-            HSPointFinderNET.hsEdgeSceneName = new string(*(sbyte**)Module1.rr);
+            HSPointFinderNET.hsFilteredSceneName = new string(*Module1.rs);
+            HSPointFinderNET.hsEdgeSceneName = new string(*Module1.rr);
         }
     }
 }
