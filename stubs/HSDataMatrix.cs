@@ -1,5 +1,7 @@
 // Stand-in for the native machine-vision library: the data matrix reader's static limits and
 // defaults, each in its own unmanaged cell. The values are this stand-in's own.
+using HexSightNet;
+
 public unsafe struct HSDataMatrix
 {
     public static int* hsDefaultMatrixToDecode = NativeCell.Of(1);
@@ -69,22 +71,13 @@ public unsafe struct HSDataMatrix
     // The seven hsMatrixFineTuneMethod members.
     public static int* hsTuneMethodCount = NativeCell.Of(7);
     public static int* hsMaximumSymbols = NativeCell.Of(20);
-    // hsDarkOnLight.
-    public static int* hsDefaultMatrixPolarity = NativeCell.Of(1);
-    // hsC200.
-    public static int* hsDefaultMatrixECCLevel = NativeCell.Of(0);
-    // hs0.
-    public static int* hsDefaultMatrixOrientation = NativeCell.Of(0);
-    // hsStyleNormal.
-    public static int* hsDefaultMatrixImageStyle = NativeCell.Of(0);
-    // hsNone.
-    public static int* hsDefaultMatrixProcessing = NativeCell.Of(0);
-    // hsSpeedOverdrive.
-    public static int* hsDefaultMatrixSearchSpeed = NativeCell.Of(1);
-    // hsDirectionHorizontalVertical.
-    public static int* hsDefaultMatrixSearchDirection = NativeCell.Of(2);
-    // hsFast.
-    public static int* hsDefaultMatrixWarpMethod = NativeCell.Of(1);
-    // hsAIM.
-    public static int* hsDefaultMatrixVerifierMode = NativeCell.Of(2);
+    public static int* hsDefaultMatrixPolarity = NativeCell.Of((int)HSDataMatrixNET.hsMatrixPolarity.hsDarkOnLight);
+    public static int* hsDefaultMatrixECCLevel = NativeCell.Of((int)HSDataMatrixNET.hsMatrixECCLevel.hsC200);
+    public static int* hsDefaultMatrixOrientation = NativeCell.Of((int)HSDataMatrixNET.hsMatrixOrientation.hs0);
+    public static int* hsDefaultMatrixImageStyle = NativeCell.Of((int)HSDataMatrixNET.hsMatrixImageStyle.hsStyleNormal);
+    public static int* hsDefaultMatrixProcessing = NativeCell.Of((int)HSDataMatrixNET.hsMatrixProcessing.hsNone);
+    public static int* hsDefaultMatrixSearchSpeed = NativeCell.Of((int)HSDataMatrixNET.hsMatrixSearchSpeed.hsSpeedOverdrive);
+    public static int* hsDefaultMatrixSearchDirection = NativeCell.Of((int)HSDataMatrixNET.hsMatrixSearchDirection.hsDirectionHorizontalVertical);
+    public static int* hsDefaultMatrixWarpMethod = NativeCell.Of((int)HSDataMatrixNET.hsMatrixWarpMethod.hsFast);
+    public static int* hsDefaultMatrixVerifierMode = NativeCell.Of((int)HSDataMatrixNET.hsMatrixVerifierMode.hsAIM);
 }

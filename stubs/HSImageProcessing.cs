@@ -1,5 +1,7 @@
 // Stand-in for the native machine-vision library: the image processing tool's static limits and
 // defaults, each in its own unmanaged cell. The values are this stand-in's own.
+using HexSightNet;
+
 public unsafe struct HSImageProcessing
 {
     public static int* hsArithmeticConstantDefault = NativeCell.Of(0);
@@ -28,16 +30,12 @@ public unsafe struct HSImageProcessing
     public static float* hsFilteringScaleStep = NativeCell.Of(0.1f);
     public static float* hsFilteringScaleMin = NativeCell.Of(0.1f);
     public static float* hsFilteringScaleMax = NativeCell.Of(100f);
-    public static int* hsFilteringCustomKernelHeightDefault = NativeCell.Of(3);
-    // hs3X3.
-    public static int* hsFilteringCustomKernelHeightMin = NativeCell.Of(3);
-    // hs7X7.
-    public static int* hsFilteringCustomKernelHeightMax = NativeCell.Of(7);
-    public static int* hsFilteringCustomKernelWidthDefault = NativeCell.Of(3);
-    // hs3X3.
-    public static int* hsFilteringCustomKernelWidthMin = NativeCell.Of(3);
-    // hs7X7.
-    public static int* hsFilteringCustomKernelWidthMax = NativeCell.Of(7);
+    public static int* hsFilteringCustomKernelHeightDefault = NativeCell.Of((int)HSImageProcessingNET.hsKernelSize.hs3X3);
+    public static int* hsFilteringCustomKernelHeightMin = NativeCell.Of((int)HSImageProcessingNET.hsKernelSize.hs3X3);
+    public static int* hsFilteringCustomKernelHeightMax = NativeCell.Of((int)HSImageProcessingNET.hsKernelSize.hs7X7);
+    public static int* hsFilteringCustomKernelWidthDefault = NativeCell.Of((int)HSImageProcessingNET.hsKernelSize.hs3X3);
+    public static int* hsFilteringCustomKernelWidthMin = NativeCell.Of((int)HSImageProcessingNET.hsKernelSize.hs3X3);
+    public static int* hsFilteringCustomKernelWidthMax = NativeCell.Of((int)HSImageProcessingNET.hsKernelSize.hs7X7);
     public static int* hsFilteringCustomKernelValueDefault = NativeCell.Of(1);
     public static int* hsFilteringCustomKernelValueMin = NativeCell.Of(-255);
     public static int* hsFilteringCustomKernelValueMax = NativeCell.Of(255);

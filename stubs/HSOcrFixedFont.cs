@@ -1,5 +1,7 @@
 // Stand-in for the native machine-vision library: the fixed-font reader's static limits, defaults
 // and fielding codes, each in its own unmanaged cell. The values are this stand-in's own.
+using HexSightNet;
+
 public unsafe struct HSOcrFixedFont
 {
     public static int* hsDefaultProcessingSize = NativeCell.Of(512);
@@ -30,18 +32,13 @@ public unsafe struct HSOcrFixedFont
     public static int* hsMaximumStringLengthVariation = NativeCell.Of(10);
     // hsMaximumRows rows of hsMaximumCharactersOnRow.
     public static int* hsMaximumCharacterCount = NativeCell.Of(640);
-    // hsTuneReserved3, the largest hsOcrFineTuneMethod.
-    public static int* hsMaximumFineTuneMethod = NativeCell.Of(9);
-    // hsOcrA.
-    public static int* hsDefaultFontType = NativeCell.Of(1);
-    // hsStandard.
-    public static int* hsDefaultOcrMethod = NativeCell.Of(0);
-    // hsDarkOnLight.
-    public static int* hsDefaultTextPolarity = NativeCell.Of(1);
-    // hsNormal.
-    public static int* hsDefaultTextOrientation = NativeCell.Of(0);
-    // hsNone.
-    public static int* hsDefaultProcessingAlgorithm = NativeCell.Of(0);
+    // The largest hsOcrFineTuneMethod.
+    public static int* hsMaximumFineTuneMethod = NativeCell.Of((int)HSOcrFixedFontNET.hsOcrFineTuneMethod.hsTuneReserved3);
+    public static int* hsDefaultFontType = NativeCell.Of((int)HSOcrFixedFontNET.hsOcrFontType.hsOcrA);
+    public static int* hsDefaultOcrMethod = NativeCell.Of((int)HSOcrFixedFontNET.hsOcrMethod.hsStandard);
+    public static int* hsDefaultTextPolarity = NativeCell.Of((int)HSOcrFixedFontNET.hsOcrTextPolarity.hsDarkOnLight);
+    public static int* hsDefaultTextOrientation = NativeCell.Of((int)HSOcrFixedFontNET.hsOcrTextOrientation.hsNormal);
+    public static int* hsDefaultProcessingAlgorithm = NativeCell.Of((int)HSOcrFixedFontNET.hsOcrProcessing.hsNone);
     public static sbyte* hsFieldingAlphanumeric = NativeCell.Of((sbyte)'X');
     public static sbyte* hsFieldingAlpha = NativeCell.Of((sbyte)'A');
     public static sbyte* hsFieldingNumeric = NativeCell.Of((sbyte)'N');

@@ -1,5 +1,7 @@
 // Stand-in for the native machine-vision library: the barcode reader's limits and defaults,
 // each in its own unmanaged cell. The values are this stand-in's own.
+using HexSightNet;
+
 public static unsafe class NativeConstants
 {
     public static int* hsBarcodeMaximumSymbols = NativeCell.Of(20);
@@ -40,6 +42,5 @@ public static unsafe class NativeConstants
     public static int* hsMaximumBarcodeQuietZone = NativeCell.Of(100);
     // hsBarcodeType: hsCode128 (0) to hsPartial (16).
     public static int* hsBarcodeTypeCount = NativeCell.Of(17);
-    // hsDirectionHorizontalVertical.
-    public static int* hsDefaultSearchDirection = NativeCell.Of(2);
+    public static int* hsDefaultSearchDirection = NativeCell.Of((int)HSBarcodeNET.hsBarcodeSearchDirection.hsDirectionHorizontalVertical);
 }
