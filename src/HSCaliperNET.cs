@@ -190,7 +190,7 @@ public partial class HSCaliperNET : IDisposable
    public void ExplicitFinalize()
    {
       System.GC.SuppressFinalize(this); 
-      // Finalization is suppressed before calling Finalize so it cannot run twice.
+      // Finalization is suppressed before Dispose(false) runs, so it cannot run twice.
       Dispose(false);
    }
 

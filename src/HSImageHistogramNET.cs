@@ -58,8 +58,8 @@ namespace HexSightNet
         #region IDisposable Members
 
         /// <summary>
-        /// SuppressFinalize after the explicit release keeps the finalizer from freeing the native
-        /// object a second time.
+        /// SuppressFinalize after the explicit release keeps the finalizer from releasing the native
+        /// object again.
         /// </summary>
         public virtual void Dispose()
         {

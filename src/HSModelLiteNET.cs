@@ -40,8 +40,8 @@ namespace HexSightNet
         public static string hsModelOptimizerViewName;
 
         /// <summary>
-        /// Standard dispose pattern: Dispose(true) frees resources, then finalization is skipped
-        /// because nothing is left to free.
+        /// Standard dispose pattern: Dispose(true) lets go of the native object, then finalization is
+        /// skipped because nothing is left to let go of.
         /// </summary>
         public virtual void Dispose()
         {
